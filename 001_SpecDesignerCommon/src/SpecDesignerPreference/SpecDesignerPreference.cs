@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Configuration;
 using System.ComponentModel;
-using CustomException;
 using System.Windows.Media;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
