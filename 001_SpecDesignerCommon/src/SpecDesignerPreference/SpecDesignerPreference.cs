@@ -571,7 +571,6 @@ namespace SpecDesignerPreference
 
         public void RemoveHistory(string file)
         {
-            file = "_" + file;
             _recentHistory.Remove(file);
             this.RecentHistory = string.Join(",", _recentHistory);
         }
