@@ -6,7 +6,6 @@ using SpecDesignerCommon;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using SpecDesigner.Controls;
 
 namespace SpecDesigner
 {
