@@ -40,7 +40,7 @@ namespace SpecDesigner.Infrastructure
         {
             PreferenceConfigElement setting = this._preference.settingElement;
             // AddHistory works on the list that reading RecentHistory fills.
-            string recent = setting.RecentHistory;
+            _ = setting.RecentHistory;
             setting.AddHistory(key.Program);
             this._config.Save(ConfigurationSaveMode.Modified);
         }
