@@ -53,7 +53,7 @@ namespace SpecDesigner
                 return;
             }
 
-            CodeEditorMainWindow win = (EditorWorkspace.This.ActiveDocument as CodeViewModel).UI as CodeEditorMainWindow;
+            CodeEditorMainWindow win = (EditorWorkspace.This.ActiveDocument as CodeViewModel)?.UI as CodeEditorMainWindow;
             if (null == win)
             {
                 return;

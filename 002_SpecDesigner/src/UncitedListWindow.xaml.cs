@@ -53,9 +53,9 @@ namespace SpecDesigner
                 return;
             }
 
-            // The cast yields null when the active document is not a CodeViewModel, and reading UI
-            // from it would then throw.
-            CodeEditorMainWindow win = (EditorWorkspace.This.ActiveDocument as CodeViewModel).UI as CodeEditorMainWindow;
+            // The cast yields null when the active document is not a CodeViewModel; win is then null
+            // too.
+            CodeEditorMainWindow win = (EditorWorkspace.This.ActiveDocument as CodeViewModel)?.UI as CodeEditorMainWindow;
             if (null == win)
             {
                 return;

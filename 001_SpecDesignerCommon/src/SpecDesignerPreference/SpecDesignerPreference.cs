@@ -182,12 +182,18 @@ namespace SpecDesignerPreference
 
         public void RemoveAt(int index)
         {
+            CommonUsedElement element = this[index];
             BaseRemoveAt(index);
+            _EnableList.Remove(element);
+            _DisableList.Remove(element);
         }
 
         public void Remove(string name)
         {
+            CommonUsedElement element = this[name];
             BaseRemove(name);
+            _EnableList.Remove(element);
+            _DisableList.Remove(element);
         }
         /// <summary>
         /// Config entries and both mirror lists are cleared together so they stay in step.
@@ -640,6 +646,7 @@ namespace SpecDesignerPreference
             this.CodeCompletion = source.CodeCompletion;
             this.RecentHistoryLimit = source.RecentHistoryLimit;
             this.RecentHistory = source.RecentHistory;
+            this._recentHistory = new List<string>(source._recentHistory);
 
         }
 
@@ -663,6 +670,7 @@ namespace SpecDesignerPreference
             this.CodeCompletion = defaultValue.CodeCompletion;
             this.RecentHistoryLimit = defaultValue.RecentHistoryLimit;
             this.RecentHistory = "";
+            this._recentHistory = new List<string>();
 
         }
     }
