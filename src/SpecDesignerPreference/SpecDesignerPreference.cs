@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Media;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
-using System.Windows;
 
 
 namespace SpecDesignerPreference
@@ -57,8 +56,7 @@ namespace SpecDesignerPreference
         {
             get
             {
-                var urlConfigCollection = (PreferenceConfigCollection)this["commonUsed"];
-                return urlConfigCollection;
+                return (PreferenceConfigCollection)this["commonUsed"];
             }
         }
 
@@ -67,8 +65,7 @@ namespace SpecDesignerPreference
         /// </summary>
         public object Clone()
         {
-            var clone = this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
     }
 
@@ -133,9 +130,9 @@ namespace SpecDesignerPreference
             get { return (CommonUsedElement)base.BaseGet(Name); }
         }
 
-        public int IndexOf(CommonUsedElement url)
+        public int IndexOf(CommonUsedElement element)
         {
-            return base.BaseIndexOf(url);
+            return base.BaseIndexOf(element);
         }
 
         /// <summary>
@@ -299,7 +296,7 @@ namespace SpecDesignerPreference
                 // after that.
                 if (this._selfKeywords == null)
                 {
-                    this._selfKeywords = ((string)this["SelfKeyword"]).Split(new char[] { ',' }).ToList(); ;
+                    this._selfKeywords = ((string)this["SelfKeyword"]).Split(new char[] { ',' }).ToList();
                     this._selfKeywords.Remove("");
                 }
                 
@@ -354,7 +351,7 @@ namespace SpecDesignerPreference
             {
                 if (this._favoriteKeyword == null)
                 {
-                    this._favoriteKeyword = ((string)this["FavoriteKeyword"]).Split(new char[] { ',' }).ToList(); ;
+                    this._favoriteKeyword = ((string)this["FavoriteKeyword"]).Split(new char[] { ',' }).ToList();
                     this._favoriteKeyword.Remove("");
                 }
                 
@@ -621,8 +618,7 @@ namespace SpecDesignerPreference
         /// </summary>
         public object Clone()
         {
-            var clone = this.MemberwiseClone();
-            return clone;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
