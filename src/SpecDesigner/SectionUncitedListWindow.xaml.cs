@@ -2,7 +2,6 @@ using SpecDesigner.CodeEditWindow.View;
 using SpecDesigner.Infrastructure;
 using SpecDesigner.Infrastructure.Model;
 using SpecDesigner.ViewModels;
-using SpecDesignerCommon;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -36,7 +35,7 @@ namespace SpecDesigner
             // query is deferred, so it runs when the grid binds.
             var sections = from section in ResourceController
                                  .GetInstance()
-                                 .GetProgramInfo(Application.Current.MainWindow.Tag as PackageKey).Sections
+                                 .GetProgramInfo(key).Sections
                            where (((section.SRC == "m") || (section.SRC == "c")) && (section.Status != "d"))
                            select section;
 
@@ -48,7 +47,7 @@ namespace SpecDesigner
             // Marks the double-click handled so the grid does not process it further.
             e.Handled = true;
             var item = this.dataGrid.SelectedItem as SectionModel;
-            if ((item) == null)
+            if (item == null)
             {
                 return;
             }

@@ -35,7 +35,7 @@ namespace SpecDesigner
             // deferred and runs when the grid binds.
             var addpoints = from ap in ResourceController
                                  .GetInstance()
-                                 .GetProgramInfo(Application.Current.MainWindow.Tag as PackageKey).AddPoints
+                                 .GetProgramInfo(key).AddPoints
                             where ((ap.CiteSetting == YesNo.No) && 
                                    (ap.Status != Status.DELETE) && 
                                    (ap.Status != Status.AddDelete))
@@ -48,7 +48,7 @@ namespace SpecDesigner
         {
             e.Handled = true;
             var item = this.dataGrid.SelectedItem as AddPointModel;
-            if ((item) == null)
+            if (item == null)
             {
                 return;
             }
